@@ -1,0 +1,3 @@
+//container for car state
+public class PlayerCarState {
+}

@@ -1,0 +1,5 @@
+public enum SpinAxis {
+	x,
+	y,
+	z
+}

@@ -1,0 +1,4 @@
+public enum SpinDirection {
+	forwards,
+	backwards
+}
