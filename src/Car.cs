@@ -116,6 +116,7 @@ public class Car : MonoBehaviour {
 		carSpeed=rigidBody.velocity.sqrMagnitude;
 
 		gameObject.rigidbody.AddForce(Vector3.forward * 5);
+		DriveMaf();
 	}
 
 	void DriveMaf () {

@@ -46,6 +46,10 @@ public class CarController : MonoBehaviour {
 			if (Input.GetKey (keyRight)){
 				carScript.steering = 45f;
 			}
+
+			if (Input.GetKey (keyFire)){
+				fireController.FireMainGun();
+			}
 		}else{//mobile
 			
 			// A press sets steering once by screen half; it holds until release, not while the

@@ -14,6 +14,11 @@ public class DespawnNormal : MonoBehaviour
 		    player = GameObject.Find("Player");
 		}
 		
+		void Start ()
+		{
+				shapesPool = PoolManager.Pools [spawnPoolName];
+		}
+		
 		void OnEnable()
 		{
 		    // Restarts on every enable, so each pooled reuse begins its own check loop.

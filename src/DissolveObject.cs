@@ -23,7 +23,7 @@ public class DissolveObject : EchoGameObject
 		}
 		#endregion
 	
-		void Dissolve ()
+		void DissolveThis ()
 		{
 				if (gameObject.activeSelf) {
 						StartCoroutine ("iDissolve");

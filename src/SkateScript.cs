@@ -160,6 +160,10 @@ public class SkateScript : MonoBehaviour {
 				// velocity is kept and gravity keeps adding up.
 				moveDirection = new Vector3(0.0f, 0.0f,forwardVelocity);
 				moveDirection = transform.TransformDirection(moveDirection);
+				if(isJumpButtonDown && canJump){
+					moveDirection.y = jumpSpeed;
+					StartCoroutine("JumpCoolDown");
+				}
 			steerY += moveX;
 			// Any yaw outside ±1 degree counts as turned. Past ±0.9 on local x, the heading snaps
 			// straight and x is pinned back inside the lane.
@@ -223,6 +227,7 @@ public class SkateScript : MonoBehaviour {
 	}
 
 	public void DuckFromSwipe(){
+		StartCoroutine("CreateDuck");
 	}
 
 

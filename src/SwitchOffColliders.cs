@@ -40,6 +40,7 @@ public class SwitchOffColliders : MonoBehaviour {
 				
 		
 		yield return new WaitForSeconds (XPSettings.InvinsibleTime + 2);
+		ShowCollider ();
 
 
 	}

@@ -14,7 +14,7 @@ public class VisualizeJoint : MonoBehaviour
 
     }
 
-    private void OnDraAwGizmos()
+    private void OnDrawGizmos()
     {
         Gizmos.color = Color.red;
         Gizmos.DrawSphere(transform.position, 0.01f);

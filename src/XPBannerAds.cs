@@ -15,10 +15,9 @@ public class XPBannerAds : MonoBehaviour
 	void Awake ()
 	{
 	
-		// Only the first instance is kept in Instance; when one already exists, the existing
-		// object is destroyed instead.
+		// Only the first instance is kept in Instance; a later one destroys its own object.
 		if(Instance != null)
-			Destroy(Instance);
+			Destroy(gameObject);
 		else
 			Instance = this;
 		
