@@ -16,11 +16,16 @@ public static class Levels {
 		Engine.Levels[XPSettings.SceneCourse] = Course;
 	}
 
-	/// <summary>Runs frames for the given seconds.</summary>
-	public static void Run (float seconds) {
+	/// <summary>Runs frames for the given seconds, with what the host does after each.</summary>
+	public static void Run (float seconds, System.Action afterFrame = null) {
 		for (float t = 0; t < seconds - 0.001f; t += Step) {
 			Engine.Frame(Step);
+			afterFrame?.Invoke();
 		}
+	}
+
+	public static T Find<T> () where T : Object {
+		return (T)Object.FindObjectOfType(typeof(T));
 	}
 
 	public static GameObject Add (string name, GameObject parent = null, bool active = true) {

@@ -14,9 +14,9 @@ public static class Program {
 		Application.LoadLevel(XPSettings.SceneMainMenuPaid);
 		Ride(0.5f);
 		Debug.Log("> Play");
-		Find<XPButtonManagerLevels>().ButtonPress();
+		Levels.Find<XPButtonManagerLevels>().ButtonPress();
 		Ride(0.5f);
-		Tutorial tutorial = Find<Tutorial>();
+		Tutorial tutorial = Levels.Find<Tutorial>();
 		foreach (GameObject panel in tutorial.panels) {
 			Debug.Log("> Tutorial " + panel.name);
 			tutorial.ButtonPress();
@@ -44,25 +44,22 @@ public static class Program {
 		Ride(9);
 
 		Debug.Log("> Replay");
-		Find<GameManager>().ReloadGame();
+		Levels.Find<GameManager>().ReloadGame();
 		Ride(0.5f);
 		Debug.Log("> Start");
-		Find<GameManager>().StartGame();
+		Levels.Find<GameManager>().StartGame();
 		Ride(1);
 	}
 
-	static T Find<T> () where T : Object {
-		return (T)Object.FindObjectOfType(typeof(T));
+	static void Ride (float seconds) {
+		Levels.Run(seconds, PrintLabels);
 	}
 
-	static void Ride (float seconds) {
-		for (float t = 0; t < seconds - 0.001f; t += Levels.Step) {
-			Engine.Frame(Levels.Step);
-			foreach (UILabel label in Object.FindObjectsOfType(typeof(UILabel))) {
-				if (label.text != null && (!shown.TryGetValue(label.name, out string text) || text != label.text)) {
-					shown[label.name] = label.text;
-					Debug.Log("[" + label.name + "] " + label.text);
-				}
+	static void PrintLabels () {
+		foreach (UILabel label in Object.FindObjectsOfType(typeof(UILabel))) {
+			if (label.text != null && (!shown.TryGetValue(label.name, out string text) || text != label.text)) {
+				shown[label.name] = label.text;
+				Debug.Log("[" + label.name + "] " + label.text);
 			}
 		}
 	}

@@ -14,7 +14,7 @@ public abstract class Harness {
 
 	protected static void Run (float seconds) => Levels.Run(seconds);
 
-	protected static T Find<T> () where T : Object => (T)Object.FindObjectOfType(typeof(T));
+	protected static T Find<T> () where T : Object => Levels.Find<T>();
 
 	protected static GameObject Add (string name, GameObject parent = null, bool active = true) => Levels.Add(name, parent, active);
 
