@@ -131,8 +131,10 @@ public class MenuTests : Harness {
 		Run(0.1f);
 		XPBannerAds banner = XPBannerAds.Instance;
 		Assert.True(AdMobAndroid.bannerShown);
-		Load(XPSettings.SceneMainMenuPaid);
-		Run(0.1f);
+		Assert.DoesNotContain("created", Output(() => {
+			Load(XPSettings.SceneMainMenuPaid);
+			Run(0.1f);
+		}));
 		Assert.True(banner);
 		Assert.Same(banner, XPBannerAds.Instance);
 		Assert.Single(Object.FindObjectsOfType(typeof(XPBannerAds)));
