@@ -131,16 +131,18 @@ public class MenuTests : Harness {
 		Run(0.1f);
 		XPBannerAds banner = XPBannerAds.Instance;
 		Assert.True(AdMobAndroid.bannerShown);
-		Assert.DoesNotContain("created", Output(() => {
-			Load(XPSettings.SceneMainMenuPaid);
-			Run(0.1f);
-		}));
-		Assert.True(banner);
-		Assert.Same(banner, XPBannerAds.Instance);
-		Assert.Single(Object.FindObjectsOfType(typeof(XPBannerAds)));
 		SkateScript skate = Course();
 		Assert.False(AdMobAndroid.bannerShown);
 		skate.StartDeath();
+		Assert.True(AdMobAndroid.bannerShown);
+		Assert.DoesNotContain("created", Output(() => {
+			Find<GameManager>().MainMenu();
+			Run(0.1f);
+		}));
+		Assert.Equal(XPSettings.SceneMainMenuPaid, Application.loadedLevelName);
+		Assert.True(banner);
+		Assert.Same(banner, XPBannerAds.Instance);
+		Assert.Single(Object.FindObjectsOfType(typeof(XPBannerAds)));
 		Assert.True(AdMobAndroid.bannerShown);
 	}
 }
