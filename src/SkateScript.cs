@@ -170,7 +170,7 @@ public class SkateScript : MonoBehaviour {
 			if(controller.transform.localEulerAngles.y < 359 && controller.transform.localEulerAngles.y > 1){
 				if(controller.transform.localPosition.x < -0.9f){
 					controller.transform.eulerAngles = new Vector3(	controller.transform.rotation.x,0,controller.transform.rotation.z);
-					controller.transform.position = new Vector3(-0.91f,controller.transform.position.y,controller.transform.position.z);
+					controller.transform.position = new Vector3(-0.89f,controller.transform.position.y,controller.transform.position.z);
 				} else {
 					if(controller.transform.localEulerAngles.y > 1 && controller.transform.localEulerAngles.y < 359  && controller.transform.localPosition.x > 0.9f){
 						controller.transform.eulerAngles = new Vector3(	controller.transform.rotation.x,0,controller.transform.rotation.z);

@@ -67,6 +67,11 @@ public class CourseTests : Harness {
 			widest = System.Math.Max(widest, skate.transform.localPosition.x);
 		}
 		Assert.InRange(widest, 0.85f, 0.92f);
+		Input.axes["Horizontal"] = -1;
+		Run(6);
+		Input.axes["Horizontal"] = 1;
+		Run(1);
+		Assert.InRange(skate.transform.eulerAngles.y, 1, XPSettings.PlayerSideSpeed);
 	}
 
 	[Fact]
