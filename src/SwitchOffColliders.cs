@@ -23,7 +23,9 @@ public class SwitchOffColliders : MonoBehaviour {
 	}
 	
 	void ShowCollider () {
-		GetComponent<BoxCollider>().enabled = true;
+		foreach (BoxCollider box in gameObject.GetComponentsInChildren<BoxCollider>()) {
+			box.enabled = true;
+		}
 	}
 	
 	IEnumerator iHideCollider () {

@@ -158,6 +158,7 @@ public class CourseTests : Harness {
 		DuckJumpTrigger obstacle = Obstacle(DuckJumpTrigger.TheType.duck);
 		BoxCollider box = obstacle.gameObject.AddComponent<BoxCollider>();
 		obstacle.gameObject.AddComponent<SwitchOffColliders>();
+		BoxCollider part = Add("Part", obstacle.gameObject).AddComponent<BoxCollider>();
 		Piece("Gem").SendMessage("OnTriggerEnter", Rider);
 		Assert.Equal(5 * XPSettings.CoinMultiplier, game.playerCoins);
 
@@ -171,9 +172,9 @@ public class CourseTests : Harness {
 		Assert.Equal("PowerUp", powerUp.renderer.material.name);
 		Run(XPSettings.InvinsibleTime - 2);
 		Assert.False(PowerUps.cannotDie);
-		Assert.False(box.enabled);
+		Assert.False(box.enabled || part.enabled);
 		Run(2);
-		Assert.True(box.enabled);
+		Assert.True(box.enabled && part.enabled);
 		obstacle.gameObject.SendMessage("OnTriggerEnter", Rider);
 		Assert.True(skate.isDead);
 	}
