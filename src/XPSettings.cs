@@ -18,7 +18,7 @@ public class XPSettings : MonoBehaviour {
     public static string SceneCourse = "Level1Goat";
 
     public static string SceneLoader = "Loader";
-    public static string SceneChooseWorld = "Loader";
+    public static string SceneChooseWorld = "AllSelection";
 
     public static string VP_BombName = "BOMBS";
     public static string VP_SlowTime = "SLOWTIME";

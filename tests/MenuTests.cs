@@ -41,6 +41,14 @@ public class MenuTests : Harness {
 		Run(Levels.Step);
 		Assert.Equal(XPSettings.SceneMainMenuPaid, Application.loadedLevelName);
 		Assert.False(AdMobAndroid.bannerShown);
+
+		Engine.Levels.TryAdd(XPSettings.SceneChooseWorld, () => { });
+		XPButtonManagerLevels world = Add("World").AddComponent<XPButtonManagerLevels>();
+		world.buttonType = XPButtonManagerLevels.ButtonType.ChooseWorld;
+		world.ButtonPress();
+		Run(3 * Levels.Step);
+		Assert.Equal(XPSettings.SceneChooseWorld, Application.loadedLevelName);
+		Assert.NotEqual(XPSettings.SceneLoader, Application.loadedLevelName);
 	}
 
 	[Fact]
