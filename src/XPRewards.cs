@@ -7,6 +7,7 @@ public class XPRewards : MonoBehaviour {
 
 	public TypeOfReward typeOfReward;
 	public string urlToLaunch;
+	private bool isRewarded;
 	
 	void Start () {
 		
@@ -22,12 +23,14 @@ public class XPRewards : MonoBehaviour {
 	public void LoadFacebookLike()
 	{
 		
-		if (!string.IsNullOrEmpty(urlToLaunch)) {
+		if (!string.IsNullOrEmpty(urlToLaunch) && !isRewarded) {
+			isRewarded = true;
 			
 
 		    if ((SIS.DBManager.GetInstance() != null))
 		    {
-		        // Coins are granted at once, before the 2 s delay and before the flag is saved.
+		        // Coins are granted at once, before the 2 s delay and before the flag is saved; a
+		        // second press before then grants nothing.
 		        SIS.DBManager.IncreaseFunds(XPSettings.VP_coins, 1000);
 
 		    }

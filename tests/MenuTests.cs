@@ -123,6 +123,7 @@ public class MenuTests : Harness {
 		Run(0.1f);
 		int coins = Coins;
 		reward.LoadFacebookLike();
+		reward.LoadFacebookLike();
 		Assert.Equal(coins + 1000, Coins);
 		Assert.Equal(0, PlayerPrefs.GetInt("Facebook"));
 		Assert.Contains("OpenURL https://example.org/like", Output(() => Run(2.05f)));
