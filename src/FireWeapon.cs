@@ -18,6 +18,6 @@
 			GameObject bulletClone = (GameObject)Instantiate(bullet, Turrent.transform.position, Turrent.transform.rotation);
 			
 			// Push the cloned bullet forward so it flies
-			bulletClone.rigidbody.AddForce(Vector3.forward * 5000);
+			bulletClone.rigidbody.AddForce(Turrent.transform.forward * 5000);
 		}
 	}

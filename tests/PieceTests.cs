@@ -115,9 +115,12 @@ public class PieceTests : Harness {
 		Assert.True(straight.rigidbody.velocity.z > 5.1f);
 		Assert.True(straight.motorAudio.pitch > 1);
 
+		idle.gameObject.SetActive(false);
+		skidding.gameObject.SetActive(false);
 		Input.keys.Add(KeyCode.Space);
+		straight.GetComponent<FireWeapon>().Turrent.transform.eulerAngles = new Vector3(0, 90, 0);
 		Run(Levels.Step);
-		Assert.True(GameObject.Find("Bullet(Clone)").rigidbody.velocity.z > 0);
+		Assert.True(GameObject.Find("Bullet(Clone)").rigidbody.velocity.x > 0);
 		straight.gameObject.SendMessage("OnCollisionEnter", new Collision());
 		Assert.False(straight.crashAudio.isPlaying);
 		straight.gameObject.SendMessage("OnCollisionEnter", new Collision());
