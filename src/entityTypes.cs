@@ -88,8 +88,9 @@ public class entityTypes : MonoBehaviour {
 					player.GetComponent<AudioSource>().audio.PlayOneShot(catchSound);
 				}
 
-				// Gems are pushed away, not removed.
+				// Gems are pushed away, not removed; the collider is off until the gem respawns.
 				rigidbody.AddForce(Vector3.forward*500);
+				GetComponent<BoxCollider>().enabled = false;
 	      }
 	    }
 
