@@ -202,7 +202,7 @@ public class Car : MonoBehaviour {
 			if(motor<0){
 			newRotation = transform.eulerAngles.y-steering*0.4f;
 			}
-			FrontWheelsAxel[i].eulerAngles = new Vector3(FrontWheelsAxel[i].rotation.x, newRotation, FrontWheelsAxel[i].rotation.z);
+			FrontWheelsAxel[i].eulerAngles = new Vector3(FrontWheelsAxel[i].eulerAngles.x, newRotation, FrontWheelsAxel[i].eulerAngles.z);
 		}
 
 	}
