@@ -39,7 +39,7 @@ public class SpinWheels : MonoBehaviour {
 			
 			// Quaternion x/z components are fed in as Euler degrees, so the base values are small
 			// numbers, not the tire's real angles.
-			myTansform.localRotation=Quaternion.Euler(myTansform.localRotation.x-rotateValue, offestTireAngle, myTansform.localRotation.z);			
+			myTansform.localRotation=Quaternion.Euler(myTansform.localRotation.x-rotateValue*spinDir, offestTireAngle, myTansform.localRotation.z);			
 		}else if(spinAxis==SpinAxis.y){
 				
 			myTansform.localRotation=Quaternion.Euler(myTansform.localRotation.x, offestTireAngle, myTansform.localRotation.z);
