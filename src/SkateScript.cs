@@ -168,11 +168,11 @@ public class SkateScript : MonoBehaviour {
 			// Any yaw outside ±1 degree counts as turned. Past ±0.9 on local x, the heading snaps
 			// straight and x is pinned back inside the lane.
 			if(controller.transform.localEulerAngles.y < 359 && controller.transform.localEulerAngles.y > 1){
-				if(controller.transform.localPosition.x < -0.9f){
+				if(controller.transform.localPosition.x < -XPSettings.xLockPosOfPlayer){
 					controller.transform.eulerAngles = new Vector3(	controller.transform.rotation.x,0,controller.transform.rotation.z);
 					controller.transform.position = new Vector3(-0.89f,controller.transform.position.y,controller.transform.position.z);
 				} else {
-					if(controller.transform.localEulerAngles.y > 1 && controller.transform.localEulerAngles.y < 359  && controller.transform.localPosition.x > 0.9f){
+					if(controller.transform.localEulerAngles.y > 1 && controller.transform.localEulerAngles.y < 359  && controller.transform.localPosition.x > XPSettings.xLockPosOfPlayer){
 						controller.transform.eulerAngles = new Vector3(	controller.transform.rotation.x,0,controller.transform.rotation.z);
 					controller.transform.position = new Vector3(0.89f,controller.transform.position.y,controller.transform.position.z);
 					} else {
