@@ -84,21 +84,21 @@ public class SkateScript : MonoBehaviour {
 	public void BrakeButtonDown(){isBrakeButtonDown = true;}
 	public void BrakeButtonUp(){isBrakeButtonDown = false;}
 
-	float steer2;
+	float smoothSteer;
 	void MoveBars(float steer){								
 		// On devices the roll target is steer × 40, so ±0.3 tilt gives ±12 degrees. With keys it
 		// is ±1 × 10, giving ±10 degrees.
-		steer2 = Mathf.LerpAngle(steer2, steer, Time.deltaTime * 10);		
+		smoothSteer = Mathf.LerpAngle(smoothSteer, steer, Time.deltaTime * 10);		
 		
-		Vector3 llr = handleBars.transform.eulerAngles;
+		Vector3 barAngles = handleBars.transform.eulerAngles;
 		if(isMobile){
-			llr.z = Mathf.LerpAngle(llr.z,-steer2 * 40, 0.1f);
+			barAngles.z = Mathf.LerpAngle(barAngles.z,-smoothSteer * 40, 0.1f);
 		} else {
-			llr.z = Mathf.LerpAngle(llr.z,-steer2 * 10, 0.1f);
+			barAngles.z = Mathf.LerpAngle(barAngles.z,-smoothSteer * 10, 0.1f);
 		}
 			
-		handleBars.transform.eulerAngles = llr;
-		transform.eulerAngles = llr;
+		handleBars.transform.eulerAngles = barAngles;
+		transform.eulerAngles = barAngles;
 	}
 
 	// Update is called once per frame
@@ -176,33 +176,33 @@ public class SkateScript : MonoBehaviour {
 						controller.transform.eulerAngles = new Vector3(	controller.transform.rotation.x,0,controller.transform.rotation.z);
 					controller.transform.position = new Vector3(0.89f,controller.transform.position.y,controller.transform.position.z);
 					} else {
-						float mp_Multiplier = moveX;
+						float targetYaw = moveX;
 						
 						// Input at or below 0.1 is a dead zone and is used unscaled as the yaw
 						// target. During slow-down the scale is 15, so tilt 0.3 gives 4.5 degrees.
 						if(Mathf.Abs(moveX) > 0.1f){
 							if (powerUps.isInSlowDown) {
-								mp_Multiplier = moveX * 15;
+								targetYaw = moveX * 15;
 							} else {
-								mp_Multiplier = moveX * XPSettings.PlayerSideSpeed;
+								targetYaw = moveX * XPSettings.PlayerSideSpeed;
 							}
 							
 						}
 						// The yaw eases toward the target at a rate of 7 per second.
-						controller.transform.eulerAngles = new Vector3(0, Mathf.LerpAngle(controller.transform.eulerAngles.y, mp_Multiplier, Time.deltaTime * 7),0);
+						controller.transform.eulerAngles = new Vector3(0, Mathf.LerpAngle(controller.transform.eulerAngles.y, targetYaw, Time.deltaTime * 7),0);
 					}
 				}
 			} else {
-					float mp_Multiplier = moveX;
+					float targetYaw = moveX;
 						
 						if(Mathf.Abs(moveX) > 0.1f){
 							if (powerUps.isInSlowDown) {
-								mp_Multiplier = moveX * 15;
+								targetYaw = moveX * 15;
 							} else {
-								mp_Multiplier = moveX * XPSettings.PlayerSideSpeed;
+								targetYaw = moveX * XPSettings.PlayerSideSpeed;
 							}							
 						}
-						controller.transform.eulerAngles = new Vector3(0, Mathf.LerpAngle(controller.transform.eulerAngles.y, mp_Multiplier, Time.deltaTime * 7),0);
+						controller.transform.eulerAngles = new Vector3(0, Mathf.LerpAngle(controller.transform.eulerAngles.y, targetYaw, Time.deltaTime * 7),0);
 				
 				
 			}
