@@ -92,7 +92,7 @@ public class Car : MonoBehaviour {
 
 		// Lowering the centre of mass one unit below the pivot keeps the body from rolling over
 		// when torque is applied in corners.
-		rigidBody.centerOfMass=new Vector3(0, (float)-1.0f, 0);
+		rigidBody.centerOfMass=new Vector3(0, -1.0f, 0);
 	}
 		
 	//starts called

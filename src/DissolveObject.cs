@@ -34,7 +34,7 @@ public class DissolveObject : EchoGameObject
 		{
 				// The swap puts the dissolve material on for the 2-second effect, and the second
 				// swap restores it.
-				EchoFXEvent efx = EchoFXEvent.Dissolve_echoShader (this, -0.5f, 1.5f, 2.0f);
+				EchoFXEvent.Dissolve_echoShader (this, -0.5f, 1.5f, 2.0f);
 				SwapMaterial ();
 		
 				yield return new WaitForSeconds (2);

@@ -57,7 +57,7 @@ public class GameManager : MonoBehaviour {
 		
 		if (SIS.DBManager.GetInstance()) {
 			playerHighScore = SIS.DBManager.GetPlayerData(XPSettings.VP_HIGH_SCORE).AsInt;
-			playerTotalCoins = System.Convert.ToInt32(SIS.DBManager.GetFunds(XPSettings.VP_coins));
+			playerTotalCoins = SIS.DBManager.GetFunds(XPSettings.VP_coins);
 			XPSettings.CoinMultiplier = SIS.DBManager.GetPlayerData(XPSettings.VP_COINSMULTIPLIER_NAME).AsInt;
 			// A stored multiplier of 0 means none saved; 1 stops coins being multiplied to
 			// nothing.

@@ -27,7 +27,7 @@ public class XPRewards : MonoBehaviour {
 			isRewarded = true;
 			
 
-		    if ((SIS.DBManager.GetInstance() != null))
+		    if (SIS.DBManager.GetInstance() != null)
 		    {
 		        // Coins are granted at once, before the 2 s delay and before the flag is saved; a
 		        // second press before then grants nothing.

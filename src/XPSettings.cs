@@ -75,7 +75,7 @@ public class XPSettings : MonoBehaviour {
 
     void Awake()
     {
-        if ((SIS.DBManager.GetInstance() != null))
+        if (SIS.DBManager.GetInstance() != null)
         {
         }
     }

@@ -76,12 +76,10 @@ namespace SIS
                     ShopManager.ShowMessage("Restored transactions!");
                     break;
                 case "BOMBS":
-                    int bombs = DBManager.GetPlayerData(XPSettings.VP_BombName).AsInt;
                     DBManager.IncrementPlayerData(XPSettings.VP_BombName, 1);
                     ShopManager.ShowMessage("A Bomb was added to your inventory!");
                     break;
                 case "SLOWTIME":
-                    int s = DBManager.GetPlayerData(XPSettings.VP_SlowTime).AsInt;
                     DBManager.IncrementPlayerData(XPSettings.VP_SlowTime, 1);
                     ShopManager.ShowMessage("Slow Time was added to your inventory!");
                     break;
